@@ -72,10 +72,13 @@ namespace JP2SGY
         {
             // The order per file matters. dumpRaw creates the raw file, readJP2SEGYHeaders sets
             // jp2, openSEGYFile uses jp2 and writes the file header, and transcribeTraces needs s,
-            // jp2 and raw.
+            // jp2 and raw. When dumpRaw finds no raw file it sets cancel_job, and the list stops.
+            cancel_job = false;
             foreach (String f in listBox1.Items)
             {
                 dumpRaw(f);
+                if (cancel_job)
+                    return;
                 readJP2SEGYHeaders(f);
                 openSEGYFile(f);
                 transcribeTraces();

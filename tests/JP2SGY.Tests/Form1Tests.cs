@@ -41,6 +41,27 @@ namespace JP2SGY.Tests
             return Array.ConvertAll(files, f => File.ReadAllBytes(Path.ChangeExtension(f, null) + "_jp2.sgy"));
         }
 
+        /// <summary>
+        /// Starts a timer that answers the first window, other than form, that opens.
+        /// </summary>
+        static Timer Answer(Form form, Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms)
+                {
+                    if (dialog == form)
+                        continue;
+                    timer.Stop();
+                    answer(dialog);
+                    break;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         [Fact]
         public void Start_ShowsTheMainWindowWithItsIcon()
         {
@@ -65,24 +86,14 @@ namespace JP2SGY.Tests
             using (Form1 form = new Form1())
             {
                 form.Show();
-                Timer chooser = new Timer { Interval = 300 };
-                chooser.Tick += (sender, e) =>
+                using (Answer(form, dialog =>
                 {
-                    foreach (Form dialog in Application.OpenForms)
-                    {
-                        if (dialog == form)
-                            continue;
-                        chooser.Stop();
-                        foreach (Control c in dialog.Controls)
-                            if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
-                                c.Text = "\"" + jp2 + "\" \"" + other + "\"";
-                        dialog.AcceptButton.PerformClick();
-                        break;
-                    }
-                };
-                chooser.Start();
-                Control<Button>(form, "button1").PerformClick();
-                chooser.Dispose();
+                    foreach (Control c in dialog.Controls)
+                        if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                            c.Text = "\"" + jp2 + "\" \"" + other + "\"";
+                    dialog.AcceptButton.PerformClick();
+                }))
+                    Control<Button>(form, "button1").PerformClick();
 
                 Assert.Equal(new object[] { jp2 }, Control<ListBox>(form, "listBox1").Items.Cast<object>());
             }
@@ -143,6 +154,39 @@ namespace JP2SGY.Tests
                     for (int i = 0; i < 6; i++)
                         Assert.Equal(image[i, t], FloatAt(sgy, trace + 241 + 4 * i));
                 }
+            }
+        }
+
+        [Fact]
+        public void Run_StopsTheListAtAJp2ThatCannotBeDecoded()
+        {
+            string folder = NewFolder();
+            string good = Encode(folder, new long[4, 3], 8, false);
+            AddSxml(good, Segy(3, 4, 4, 8, false), false);
+            // the JP2 signature box and the sxml box, but no image in it
+            string damaged = Path.Combine(folder, "damaged.jp2");
+            File.WriteAllBytes(damaged, new byte[] { 0, 0, 0, 12, (byte)'j', (byte)'P', 32, 32, 13, 10, 0x87, 10 });
+            AddSxml(damaged, Segy(3, 4, 4, 8, false), false);
+
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                ListBox list = Control<ListBox>(form, "listBox1");
+                ToolStripLabel label = Control<ToolStripLabel>(form, "toolStripLabel1");
+                list.Items.AddRange(new object[] { damaged, good });
+                using (Answer(form, message => message.Close()))
+                    Control<Button>(form, "button3").PerformClick();
+
+                Assert.True(form.Visible);
+                Assert.Equal("Couldn't find the decompressed image file", label.Text);
+                Assert.Empty(Directory.GetFiles(folder, "*_jp2.sgy"));
+
+                list.Items.Clear();
+                list.Items.Add(good);
+                Control<Button>(form, "button3").PerformClick();
+
+                Assert.Equal("Completed", label.Text);
+                Assert.True(File.Exists(Path.Combine(folder, "section_jp2.sgy")));
             }
         }
 
