@@ -73,26 +73,38 @@ namespace JP2SGY
             // The order per file matters. dumpRaw creates the raw file, readJP2SEGYHeaders sets
             // jp2, openSEGYFile uses jp2 and writes the file header, and transcribeTraces needs s,
             // jp2 and raw. When dumpRaw finds no raw file it sets cancel_job, and the list stops.
+            // Add, Clear and Run are disabled while the list runs: the messages pumped below would
+            // otherwise let them change the list or start a second run.
             cancel_job = false;
-            foreach (String f in listBox1.Items)
+            button1.Enabled = button2.Enabled = button3.Enabled = false;
+            try
             {
-                dumpRaw(f);
-                if (cancel_job)
-                    return;
-                readJP2SEGYHeaders(f);
-                openSEGYFile(f);
-                transcribeTraces();
+                foreach (String f in listBox1.Items)
+                {
+                    dumpRaw(f);
+                    process1.Dispose();
+                    if (cancel_job)
+                        return;
+                    readJP2SEGYHeaders(f);
+                    openSEGYFile(f);
+                    transcribeTraces();
+                    File.Delete(raw);
 
-                toolStripProgressBar1.Value = 0;
+                    toolStripProgressBar1.Value = 0;
 
-                Application.DoEvents();
+                    Application.DoEvents();
+                }
+            }
+            finally
+            {
+                button1.Enabled = button2.Enabled = button3.Enabled = true;
             }
 
             toolStripLabel1.Text = "Completed";
             Application.DoEvents();
 
-            // Every file reuses exp.rawl in its own folder. Only the copy named by the last file's
-            // path is removed here.
+            // Every file reuses exp.rawl in its own folder, and the loop removes each copy once
+            // its traces are written.
             if (File.Exists(raw))
                 File.Delete(raw);
         }
@@ -131,23 +143,28 @@ namespace JP2SGY
             trace.Intialize(s.FileHeader.isBigEndian(), (int)s.FileHeader.dataSampleFormatCode, (int)bt[0].number_of_samples_in_trace);
 
             toolStripProgressBar1.Value = 0;
-            for (int i = 0;i < (long)jp2.FileInfo.bounding_box.number_of_traces;i++)
+            try
             {
-                transcribeTraceHeader(i);
-                extractTraceData(b_compress, wordlength, nout, unpacked_compress);
-                s.Write(trace);
-                // Updates only when 100*i is a multiple of the trace count. With 300 traces this
-                // happens every third trace, one percent at a time.
-                if(100*i%(long)jp2.FileInfo.bounding_box.number_of_traces==0)
+                for (int i = 0;i < (long)jp2.FileInfo.bounding_box.number_of_traces;i++)
                 {
-                    toolStripProgressBar1.Value = Convert.ToInt32(100*i / (long)jp2.FileInfo.bounding_box.number_of_traces);
-                    Application.DoEvents();
+                    transcribeTraceHeader(i);
+                    extractTraceData(b_compress, wordlength, nout, unpacked_compress);
+                    s.Write(trace);
+                    // Updates only when 100*i is a multiple of the trace count. With 300 traces this
+                    // happens every third trace, one percent at a time.
+                    if(100*i%(long)jp2.FileInfo.bounding_box.number_of_traces==0)
+                    {
+                        toolStripProgressBar1.Value = Convert.ToInt32(100*i / (long)jp2.FileInfo.bounding_box.number_of_traces);
+                        Application.DoEvents();
+                    }
                 }
             }
-
-            s.Close();
-            b_compress.Close();
-            raw_info.Close();
+            finally
+            {
+                s.Close();
+                b_compress.Close();
+                raw_info.Close();
+            }
         }
 
         private byte[] extractTraceData(BinaryReader b_compress, int wordlength, int nout, byte[] unpacked_compress)
@@ -312,7 +329,7 @@ namespace JP2SGY
             h.minuteOfHour = b.min;
             h.muteTimeEndTimeMsec = b.mute_end_time;
             h.muteTimeStartTimeMsec = b.mute_start_time;
-            h.notchFilterSlopeDBOctave = Convert.ToInt16(b.notch_filter_freq);
+            h.notchFilterSlopeDBOctave = Convert.ToInt16(b.notch_filter_slope);
             h.notchFrequencyHz = b.notch_filter_freq;
             h.numberOfHorizonatallySummedTracesYieldingThisTrace = Convert.ToUInt16(b.horizontally_summed_traces);
             h.numberOfSamplesInTrace = b.number_of_samples_in_trace;
@@ -325,7 +342,7 @@ namespace JP2SGY
             h.scalarForAllElevationsAndDepths = b.scalar_multiplier_6970;
             h.scalarToBeAppliedToAllCoordinates = b.scalar_multiplier_7172;
             h.scalarUsedToScaleTraceHeaderMSecTimes = b.scalar_times;
-            h.secondOfMinute = b.min;
+            h.secondOfMinute = b.sec;
             h.shotpointNumber = Convert.ToUInt32(b.shotpoint_number);
             h.souceStaticCorrectionMsec = b.tx_static_correction_;
             h.sourceCoordinateX = b.tx_x;
@@ -337,7 +354,7 @@ namespace JP2SGY
             h.sourceMeasurementMantissa = b.source_measurement_mantissa;
             h.sourceMeasurementUnit = b.source_measurement_unit;
             h.sourceType = b.source_type;
-            h.subweatheringVelocity = b.weathering_velocity;
+            h.subweatheringVelocity = b.subweathering_velocity;
             h.surfaceElevationAtSource = b.surface_elev_at_tx;
             h.sweepFrequencyAtEnd = b.sweep_freq_end;
             h.sweepFrequencyAtStart = b.sweep_freq_start;
@@ -434,8 +451,8 @@ namespace JP2SGY
             fh.sampleIntervalInMicrosecondsInOriginalFieldRecording = binaryInfo.sample_interval_in_usec_of_original_field_recording;
             fh.segyFormatRevisionNumber = binaryInfo.SEG_Y_Format_Revision_Number;
             fh.sweepCode = binaryInfo.sweep_type_code;
-            fh.sweepFrequencyEnd = binaryInfo.sweep_trace_taper_length_in_milliseconds_at_end;
-            fh.sweepFrequencyStart = binaryInfo.sweep_trace_taper_length_in_milliseconds_at_start;
+            fh.sweepFrequencyEnd = binaryInfo.sweep_frequency_at_end_Hz;
+            fh.sweepFrequencyStart = binaryInfo.sweep_frequency_at_start_Hz;
             fh.taperType = binaryInfo.taper_type;
             fh.traceNumberSweepChannel = binaryInfo.trace_number_of_sweep_channel;
             fh.traceSortingCode = binaryInfo.trace_sorting_code;

@@ -200,6 +200,13 @@ public class BinaryTrace
     public bool weathering_velocitySpecified { get; set; }
 
     /// <remarks/>
+    public short subweathering_velocity { get; set; }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool subweathering_velocitySpecified { get; set; }
+
+    /// <remarks/>
     public short uphole_time_at_tx { get; set; }
 
     /// <remarks/>
@@ -382,6 +389,13 @@ public class BinaryTrace
     public bool notch_filter_freqSpecified { get; set; }
 
     /// <remarks/>
+    public short notch_filter_slope { get; set; }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool notch_filter_slopeSpecified { get; set; }
+
+    /// <remarks/>
     public short lowcut_freq { get; set; }
 
     /// <remarks/>
@@ -436,6 +450,13 @@ public class BinaryTrace
     /// <remarks/>
     [System.Xml.Serialization.XmlIgnoreAttribute()]
     public bool minSpecified { get; set; }
+
+    /// <remarks/>
+    public short sec { get; set; }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool secSpecified { get; set; }
 
     /// <remarks/>
     public short time_weighting_factor { get; set; }

@@ -155,7 +155,7 @@ public class BoundingBox
     }
 
     /// <remarks/>
-    [System.Xml.Serialization.XmlElementAttribute("maximum_trace_time ")]
+    [System.Xml.Serialization.XmlElementAttribute("maximum_trace_time")]
     public int maximum_trace_time
     {
         get

@@ -27,15 +27,26 @@ namespace JP2SGY.Tests
         }
 
         /// <summary>
-        /// Runs the process list and returns each file's SEG-Y output.
+        /// Runs the process list, with Clear clicked while it runs, and returns each file's SEG-Y
+        /// output.
         /// </summary>
         static byte[][] RunList(params string[] files)
         {
             using (Form1 form = new Form1())
             {
                 form.Show();
-                Control<ListBox>(form, "listBox1").Items.AddRange(files);
+                ListBox list = Control<ListBox>(form, "listBox1");
+                list.Items.AddRange(files);
+                Timer clear = new Timer { Interval = 100 };
+                clear.Tick += (sender, e) =>
+                {
+                    clear.Stop();
+                    Control<Button>(form, "button2").PerformClick();
+                };
+                clear.Start();
                 Control<Button>(form, "button3").PerformClick();
+                Assert.False(clear.Enabled);
+                Assert.Equal(files, list.Items.Cast<string>());
                 Assert.Equal("Completed", Control<ToolStripLabel>(form, "toolStripLabel1").Text);
             }
             return Array.ConvertAll(files, f => File.ReadAllBytes(Path.ChangeExtension(f, null) + "_jp2.sgy"));
@@ -120,19 +131,34 @@ namespace JP2SGY.Tests
             for (int row = 0; row < 8; row++)
                 for (int t = 0; t < 3; t++)
                     image[row, t] = (t + 1) * 1000 - row * 700;
-            string folder = NewFolder();
+            string folder = NewFolder(), other = NewFolder();
             string first = Encode(folder, image, 16, true);
             JPEG2000_SEGY segy = Segy(3, 6, 8, 16, true);
             // given on the first trace only: the others take it from there
-            segy.FileInfo.input_file_contents.segy_contents.binary_trace[0].water_depth_at_tx = 55;
-            segy.FileInfo.input_file_contents.segy_contents.binary_trace[0].water_depth_at_txSpecified = true;
+            BinaryTrace given = segy.FileInfo.input_file_contents.segy_contents.binary_trace[0];
+            given.water_depth_at_tx = 55;
+            given.water_depth_at_txSpecified = true;
+            given.weathering_velocity = 1500;
+            given.subweathering_velocity = 2500;
+            given.notch_filter_freq = 50;
+            given.notch_filter_slope = 12;
+            given.min = 17;
+            given.sec = 42;
+            given.weathering_velocitySpecified = given.subweathering_velocitySpecified = given.notch_filter_freqSpecified = true;
+            given.notch_filter_slopeSpecified = given.minSpecified = given.secSpecified = true;
+            BinaryFileHeader binary = segy.FileInfo.input_file_contents.segy_contents.binary_file_header;
+            binary.sweep_frequency_at_start_Hz = 8;
+            binary.sweep_frequency_at_end_Hz = 80;
+            binary.sweep_trace_taper_length_in_milliseconds_at_start = 300;
+            binary.sweep_trace_taper_length_in_milliseconds_at_end = 400;
             AddSxml(first, segy, false);
-            string second = Path.Combine(folder, "second.jp2");
+            string second = Path.Combine(other, "second.jp2");
             File.Copy(first, second);
 
             byte[][] outputs = RunList(first, second);
 
             Assert.False(File.Exists(Path.Combine(folder, "exp.rawl")));
+            Assert.False(File.Exists(Path.Combine(other, "exp.rawl")));
             foreach (byte[] sgy in outputs)
             {
                 Assert.Equal(3600 + 3 * (240 + 6 * 4), sgy.Length);
@@ -143,12 +169,20 @@ namespace JP2SGY.Tests
                 Assert.Equal(6, At(sgy, 3221, 2));
                 Assert.Equal(5, At(sgy, 3225, 2));
                 Assert.Equal(0xFFFF, At(sgy, 3229, 2));
+                Assert.Equal(8, At(sgy, 3233, 2));
+                Assert.Equal(80, At(sgy, 3235, 2));
                 Assert.Equal(0x0100, At(sgy, 3501, 2));
                 for (int t = 0; t < 3; t++)
                 {
                     int trace = 3600 + t * (240 + 6 * 4);
                     Assert.Equal(100 + t, At(sgy, trace + 1, 4));
                     Assert.Equal(55, At(sgy, trace + 61, 4));
+                    Assert.Equal(1500, At(sgy, trace + 91, 2));
+                    Assert.Equal(2500, At(sgy, trace + 93, 2));
+                    Assert.Equal(50, At(sgy, trace + 145, 2));
+                    Assert.Equal(12, At(sgy, trace + 147, 2));
+                    Assert.Equal(17, At(sgy, trace + 163, 2));
+                    Assert.Equal(42, At(sgy, trace + 165, 2));
                     Assert.Equal(6, At(sgy, trace + 115, 2));
                     Assert.Equal(2000, At(sgy, trace + 117, 2));
                     for (int i = 0; i < 6; i++)

@@ -84,6 +84,34 @@ namespace JP2SGY.Tests
             }
         }
 
+        [Fact]
+        public void Check_ReadsABoxWithAnExtendedLength()
+        {
+            JPEG2000_SEGY segy = Segy(3, 4, 4, 8, false);
+            string jp2 = Encode(NewFolder(), new long[4, 3], 8, false);
+            MemoryStream xml = new MemoryStream();
+            new JPEG2000M().write_object_to_xml_stream(segy, xml);
+            using (FileStream file = new FileStream(jp2, FileMode.Append))
+            {
+                // length 1, the type, then the length in 8 bytes, big-endian
+                byte[] header = { 0, 0, 0, 1, (byte)'s', (byte)'x', (byte)'m', (byte)'l', 0, 0, 0, 0, 0, 0, 0, 0 };
+                for (int k = 0; k < 4; k++)
+                    header[15 - k] = (byte)((xml.Length + 16) >> (8 * k));
+                file.Write(header, 0, 16);
+                xml.WriteTo(file);
+                new JPEG2000M().write_xml_box(segy, "rxml", file);
+            }
+
+            JPEG2000M jp = new JPEG2000M();
+            jp.open(jp2);
+            jp2_box_data sxml = (jp2_box_data)jp.get_box_data()[4];
+            Assert.True(sxml.xl_box);
+            Assert.Equal(xml.Length + 16, sxml.box_length);
+            Assert.True(jp.has_rxml_content());
+            Assert.Equal(Xml(segy), Xml(jp.read_sxml_box()));
+            jp.close();
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
@@ -97,6 +125,8 @@ namespace JP2SGY.Tests
             JPEG2000_SEGY read = (JPEG2000_SEGY)jp.read_xml_box(typeof(JPEG2000_SEGY), "sxml", jp.filestream);
             Assert.Equal(Xml(segy), Xml(read));
             Assert.Equal(Xml(segy), Xml(jp.read_sxml_box()));
+            jp.go_to_top_of_file();
+            Assert.Equal(Xml(segy), Encoding.UTF8.GetString(jp.read_box_contents("sxml", jp.filestream).ToArray()));
             jp.close();
 
             BinaryTrace[] traces = read.FileInfo.input_file_contents.segy_contents.binary_trace;
@@ -131,7 +161,6 @@ namespace JP2SGY.Tests
             JPEG2000_SEGY segy;
             string jp2 = Jp2(false, out segy);
             string copy = Path.Combine(Path.GetDirectoryName(jp2), "compressed.jp2");
-            File.WriteAllBytes(copy, new byte[0]);
             JPEG2000M jp = new JPEG2000M();
             jp.open(jp2);
             long sxml = ((jp2_box_data)jp.get_box_data()[4]).position;
@@ -153,6 +182,7 @@ namespace JP2SGY.Tests
         public void ObjectFiles_RoundTripAsXmlOrGzipXml(bool gzip)
         {
             JPEG2000_SEGY segy = Segy(2, 4, 4, 8, false);
+            segy.FileInfo.bounding_box.maximum_trace_time = 12;
             string file = Path.Combine(NewFolder(), "segy.xml");
             JPEG2000M jp = new JPEG2000M();
             object read;
@@ -160,6 +190,9 @@ namespace JP2SGY.Tests
             {
                 Assert.True(jp.write_object_to_xml_gzip_file(segy, file));
                 read = jp.read_object_from_xml_gzip_file(typeof(JPEG2000_SEGY), file);
+                JPEG2000_SEGY filled = new JPEG2000_SEGY();
+                jp.read_object_from_xml_gzip_file(filled, file);
+                Assert.Equal(Xml(segy), Xml(filled));
             }
             else
             {
@@ -168,6 +201,7 @@ namespace JP2SGY.Tests
             }
             Assert.Equal(gzip, File.ReadAllBytes(file)[0] == 0x1f);
             Assert.Equal(Xml(segy), Xml(read));
+            Assert.Contains("<maximum_trace_time>12</maximum_trace_time>", Xml(read));
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Xml.Serialization;
 using System.Xml;
 using System.IO.Compression;
+using System.Reflection;
 
 namespace JPEG2000Lib
 {
@@ -200,12 +201,13 @@ namespace JPEG2000Lib
 			{
 				xl_box=true;
 				box_XL=bstream.ReadBytes(8);
+				// The extended length is big-endian. A box of 4 GB or more does not fit box_length.
 				for (int i=0;i<4;i++)
 				{
 					byte xx=box_XL[i];
-					return(null);
+					if(xx!=0)return(null);
 				}
-				box_length=Convert.ToUInt32(BitConverter.ToUInt64(box_XL,0));
+				box_length=swap(BitConverter.ToUInt32(box_XL,4));
 			}
 			string sttr=System.Text.Encoding.ASCII.GetString(box_type);
 			return(sttr);
@@ -353,9 +355,15 @@ namespace JPEG2000Lib
 			
 			// uncompress
 			GZipStream s=new GZipStream(instream,CompressionMode.Decompress);
-			output_object=x.Deserialize(s);
-			s.Close();
-			instream.Close();
+			try
+			{
+				output_object=x.Deserialize(s);
+			}
+			finally
+			{
+				s.Close();
+				instream.Close();
+			}
 			return(output_object);
 		}
 		public void read_object_from_xml_gzip_file(object output_object, string xml_gzip_file_name)
@@ -364,7 +372,18 @@ namespace JPEG2000Lib
 			XmlSerializer x=new XmlSerializer(output_object.GetType());
 			// uncompress
 			GZipStream s=new GZipStream(instream,CompressionMode.Decompress);
-			output_object=x.Deserialize(s);
+			try
+			{
+				// The caller's object is filled field by field from the one read.
+				object read_object=x.Deserialize(s);
+				foreach(FieldInfo field in output_object.GetType().GetFields(BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic))
+					field.SetValue(output_object,field.GetValue(read_object));
+			}
+			finally
+			{
+				s.Close();
+				instream.Close();
+			}
 		}
 		public bool write_object_to_xml_gzip_file(object input_object, string xml_gzip_file_name)
 		{
@@ -528,6 +547,7 @@ namespace JPEG2000Lib
 				}
 				catch(Exception e)
 				{
+					throw;
 				}
 			}
 			else
@@ -575,6 +595,10 @@ namespace JPEG2000Lib
 					outstream.Write(buffer,0,count);
 				}
 			}
+			else
+			{
+				ms.WriteTo(outstream);
+			}
 			return(outstream);
 		}
 		private bool box_length_fits(System.IO.Stream s)
@@ -588,6 +612,7 @@ namespace JPEG2000Lib
 		{
 			// reads the contents of the box at the specified input stream and copies the contents to the specified output stream (stream position is placed at front of box)
 			string box_name=get_next_box_header(iss);
+			if(box_name==null)return(false);
 			// This rewinds to the start of the box so the header is copied along with the
 			// contents.
 			if(xl_box)
@@ -598,7 +623,6 @@ namespace JPEG2000Lib
 			{
 				iss.Position-=8;
 			}
-			if(box_name==null)return(false);
 			uint length=this.box_length;
 			// A zero-length box is copied through to the end of the input.
 			if(box_length==0)
@@ -672,7 +696,7 @@ namespace JPEG2000Lib
 						sk=(JPEG2000_SEGY)read_xml_box(sk.GetType(),"sxml",filestream);
 					}
 				}
-
+				outj.close();
 			}
 			catch(Exception e)
 			{
@@ -701,10 +725,14 @@ namespace JPEG2000Lib
 		/// </summary>
 		public bool compress_existing_sxml_box(string new_file_name)
 		{
+			JPEG2000M outj=new JPEG2000M();
 			try
 			{
-				JPEG2000M outj=new JPEG2000M();
-				outj.open(new_file_name);
+				// open() takes only a file that exists, so a new file is made first, and an old one is
+				// emptied once it is open.
+				if(!File.Exists(new_file_name))new FileStream(new_file_name,FileMode.CreateNew).Close();
+				if(!outj.open(new_file_name))return(false);
+				outj.filestream.SetLength(0);
 				ArrayList box_dta=this.get_box_data();
 				this.go_to_top_of_file();
 				for (int i=0; i<box_dta.Count;i++)
@@ -731,6 +759,7 @@ namespace JPEG2000Lib
 			}
 			catch(Exception e)
 			{
+				outj.close();
 				return(false);
 			}
 			return(true);
