@@ -89,8 +89,7 @@ namespace JP2SGY.Tests
         {
             JPEG2000_SEGY segy = Segy(3, 4, 4, 8, false);
             string jp2 = Encode(NewFolder(), new long[4, 3], 8, false);
-            MemoryStream xml = new MemoryStream();
-            new JPEG2000M().write_object_to_xml_stream(segy, xml);
+            byte[] xml = Encoding.UTF8.GetBytes(Xml(segy));
             using (FileStream file = new FileStream(jp2, FileMode.Append))
             {
                 // length 1, the type, then the length in 8 bytes, big-endian
@@ -98,7 +97,7 @@ namespace JP2SGY.Tests
                 for (int k = 0; k < 4; k++)
                     header[15 - k] = (byte)((xml.Length + 16) >> (8 * k));
                 file.Write(header, 0, 16);
-                xml.WriteTo(file);
+                file.Write(xml, 0, xml.Length);
                 new JPEG2000M().write_xml_box(segy, "rxml", file);
             }
 
@@ -106,7 +105,7 @@ namespace JP2SGY.Tests
             jp.open(jp2);
             jp2_box_data sxml = (jp2_box_data)jp.get_box_data()[4];
             Assert.True(sxml.xl_box);
-            Assert.Equal(xml.Length + 16, sxml.box_length);
+            Assert.Equal(xml.Length + 16L, sxml.box_length);
             Assert.True(jp.has_rxml_content());
             Assert.Equal(Xml(segy), Xml(jp.read_sxml_box()));
             jp.close();
