@@ -28,7 +28,7 @@ namespace JP2SGY
         String raw;
         JPEG2000_SEGY jp2;
         SEGYFile s;
-        SEGYlib.SEGYTrace trace;
+        SEGYTrace trace;
 
         private IContainer components = null;
         private Button button1;
@@ -137,24 +137,24 @@ namespace JP2SGY
             byte[] unpacked_compress = new byte[4];
 
             BinaryTrace[] bt = jp2.FileInfo.input_file_contents.segy_contents.binary_trace;
-            trace = new SEGYlib.SEGYTrace();
+            trace = new SEGYTrace();
             // Needs s.FileHeader, so openSEGYFile must run first. The sample count comes from the
             // first trace.
-            trace.Intialize(s.FileHeader.isBigEndian(), (int)s.FileHeader.dataSampleFormatCode, (int)bt[0].number_of_samples_in_trace);
+            trace.Intialize(s.FileHeader.isBigEndian(), s.FileHeader.dataSampleFormatCode, bt[0].number_of_samples_in_trace);
 
             toolStripProgressBar1.Value = 0;
             try
             {
-                for (int i = 0;i < (long)jp2.FileInfo.bounding_box.number_of_traces;i++)
+                for (int i = 0;i < jp2.FileInfo.bounding_box.number_of_traces;i++)
                 {
                     transcribeTraceHeader(i);
                     extractTraceData(b_compress, wordlength, nout, unpacked_compress);
                     s.Write(trace);
                     // Updates only when 100*i is a multiple of the trace count. With 300 traces this
                     // happens every third trace, one percent at a time.
-                    if(100*i%(long)jp2.FileInfo.bounding_box.number_of_traces==0)
+                    if(100*i%jp2.FileInfo.bounding_box.number_of_traces==0)
                     {
-                        toolStripProgressBar1.Value = Convert.ToInt32(100*i / (long)jp2.FileInfo.bounding_box.number_of_traces);
+                        toolStripProgressBar1.Value = Convert.ToInt32(100*i / jp2.FileInfo.bounding_box.number_of_traces);
                         Application.DoEvents();
                     }
                 }
@@ -169,13 +169,13 @@ namespace JP2SGY
 
         private byte[] extractTraceData(BinaryReader b_compress, int wordlength, int nout, byte[] unpacked_compress)
         {
-            byte[] tmp;
+            byte[] row;
             // Sample offset of this trace relative to the earliest-starting trace: (delay -
             // minimum delay) ms × 1000 / interval µs. For example, a 100 ms delay, a 0 ms minimum
             // and a 2000 µs interval give 50 samples.
             int force_zero_time_index = (int)Math.Round((trace.TraceHeader.delayRecordingTimeMsec - jp2.FileInfo.jpeg2000_compression_parameters.minimum_trace_delaymsec) * 1000 / trace.TraceHeader.sampleIntervalUsec);
 
-            tmp = b_compress.ReadBytes(nout);
+            row = b_compress.ReadBytes(nout);
 
             int j;
             // Largest positive value for the significant bit count. For 16 bits this is 32767, so
@@ -204,23 +204,23 @@ namespace JP2SGY
                     case 1:
                         {
                             if (jp2.FileInfo.jpeg2000_compression_parameters.input_trace_bipolar)
-                                d = (sbyte)tmp[j];
+                                d = (sbyte)row[j];
                             else
-                                d = Convert.ToUInt32(tmp[j]);
+                                d = Convert.ToUInt32(row[j]);
                             break;
                         }
                     case 2:
                         {
                             if (jp2.FileInfo.jpeg2000_compression_parameters.input_trace_bipolar)
-                                d = BitConverter.ToInt16(tmp, j);
+                                d = BitConverter.ToInt16(row, j);
                             else
-                                d = BitConverter.ToUInt16(tmp, j);
+                                d = BitConverter.ToUInt16(row, j);
                             break;
                         }
                     case 3:
                         {
                             for (int k = 0; k < 3; k++)
-                                unpacked_compress[k] = tmp[j + k];
+                                unpacked_compress[k] = row[j + k];
 
                             // Widens a 3-byte sample to 32 bits. For bipolar data the high bit of
                             // the top byte is extended into the fourth byte, so bytes 00 00 80
@@ -240,9 +240,9 @@ namespace JP2SGY
                     case 4:
                         {
                             if (jp2.FileInfo.jpeg2000_compression_parameters.input_trace_bipolar)
-                                d = BitConverter.ToInt32(tmp, j);
+                                d = BitConverter.ToInt32(row, j);
                             else
-                                d = BitConverter.ToUInt32(tmp, j);
+                                d = BitConverter.ToUInt32(row, j);
                             break;
                         }
                 }
@@ -258,7 +258,7 @@ namespace JP2SGY
             }
 
             trace.Data = data;
-            return tmp;
+            return row;
 
         }
 
@@ -266,22 +266,22 @@ namespace JP2SGY
         {
             BinaryTrace[] bt = jp2.FileInfo.input_file_contents.segy_contents.binary_trace;
             BinaryTrace bt_sample = bt[0];
-            BinaryTrace bt_i = bt[i];
+            BinaryTrace b = bt[i];
             // Properties follow the XmlSerializer "Specified" pattern. A property whose companion
-            // flag is false takes the first trace's value. This changes bt_i in place, and the
+            // flag is false takes the first trace's value. This changes b in place, and the
             // fill must happen before the header copy below.
-            foreach (PropertyInfo p in bt_i.GetType().GetProperties())
+            foreach (PropertyInfo p in b.GetType().GetProperties())
             { 
                 if(!p.Name.Contains("Specified")) //exclude properties of the type propertyname + "Specified"
                 {
                     String specName = p.Name + "Specified";
-                    PropertyInfo specProp = bt_i.GetType().GetProperty(specName);
+                    PropertyInfo specProp = b.GetType().GetProperty(specName);
                     if (specProp != null)  // The current property has a [propertyname]Specified property, look for changes between current value and first trace's value (which inherit defaults for non-specified)
                     {
-                        if ((bool)specProp.GetValue(bt_i)==false)
+                        if ((bool)specProp.GetValue(b)==false)
                         {
                             Object defaultValue = p.GetValue(bt_sample);
-                            p.SetValue(bt_i, defaultValue);
+                            p.SetValue(b, defaultValue);
                         }
                     }
                 }
@@ -290,7 +290,6 @@ namespace JP2SGY
             // The trace object is shared by every trace of a file, so each call has to overwrite
             // every header field it relies on.
             SEGYTraceHeader h = trace.TraceHeader;
-            BinaryTrace b = bt_i;
 
             // Convert.To* throws OverflowException when a stored value is outside the target
             // type's range, and that ends the whole run.
@@ -298,8 +297,8 @@ namespace JP2SGY
             h.aliasFrequencyHz = b.antialias_filter_frequency;
             h.coordinateUnits = b.coordinate_units;
             h.correlated = b.correlated;
-            h.crossLineNumber3D = (uint)Convert.ToUInt16(b.cross_line_number);
-            h.dataUse = (ushort)Convert.ToUInt16(b.data_use);
+            h.crossLineNumber3D = Convert.ToUInt16(b.cross_line_number);
+            h.dataUse = Convert.ToUInt16(b.data_use);
             h.datumElevationAtReceiverGroup = b.datum_elev_at_rx;
             h.datumElevationAtSource = b.datum_elev_at_tx;
             h.dayOfYear = b.day;
@@ -319,7 +318,7 @@ namespace JP2SGY
             h.highCutFrequencyHz = b.high_cut_freq;
             h.highCutSlopeDBOctave = Convert.ToInt16(b.highcut_slope);
             h.hourOfDay = b.hr;
-            h.inLineNumber3D = (uint)Convert.ToUInt16(b.in_line_number);
+            h.inLineNumber3D = Convert.ToUInt16(b.in_line_number);
             h.instrumentEarlyOrIntialGainDB = Convert.ToInt16(b.instrument_initial_gain);
             h.instrumentGainConstantDB = Convert.ToInt16(b.instrument_gain_constant);
             h.lagTimeAMsec = Convert.ToInt16(b.lag_time_A);
@@ -384,9 +383,9 @@ namespace JP2SGY
 
         private void openSEGYFile(String f)
         {
-            String b = Path.GetDirectoryName(f);
+            String folder = Path.GetDirectoryName(f);
             // For example, survey.jp2 becomes survey_jp2.sgy in the same folder.
-            String output = b + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(f) + "_jp2.sgy";
+            String output = folder + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(f) + "_jp2.sgy";
             s = new SEGYFile();
             s.Open(output);
             
@@ -405,16 +404,16 @@ namespace JP2SGY
 
             for(int z = 0;z<40;z++)
             {
-                char[] teststr = textualHeader.text[z].ascii_string.ToCharArray();
+                char[] line = textualHeader.text[z].ascii_string.ToCharArray();
 
                 // Lines are right-aligned with padding on the left. A 78-character line becomes
                 // 'C', one space, then the text.
-                int nzero_pad = 80 - teststr.Length;
+                int nzero_pad = 80 - line.Length;
 
                 if (nzero_pad > 0)
                     header[z * 80] = 'C';
 
-                Array.Copy(teststr, 0, header, z * 80 + nzero_pad, teststr.Length);
+                Array.Copy(line, 0, header, z * 80 + nzero_pad, line.Length);
 
             }
 
@@ -422,7 +421,7 @@ namespace JP2SGY
 
             // For ASCII text this gives one byte per character, 3200 bytes in all. The EBCDIC case
             // then converts those bytes to code page IBM037.
-            byte[] header_b = System.Text.Encoding.UTF8.GetBytes((header));
+            byte[] header_b = System.Text.Encoding.UTF8.GetBytes(header);
 
             if (textualHeader.is_EBCDIC)
             {
@@ -468,10 +467,7 @@ namespace JP2SGY
 
             jp.open(f);
 
-            jp2 = new JPEG2000_SEGY();
-            // The first instance only supplies the type. The real object is deserialized from the
-            // "sxml" box.
-            jp2 = (JPEG2000_SEGY)jp.read_xml_box(jp2.GetType(), "sxml", jp.filestream);
+            jp2 = (JPEG2000_SEGY)jp.read_xml_box(typeof(JPEG2000_SEGY), "sxml", jp.filestream);
             jp.close();
         }
 
