@@ -204,13 +204,11 @@ namespace JPEG2000Lib
 				// The extended length is big-endian. A box of 4 GB or more does not fit box_length.
 				for (int i=0;i<4;i++)
 				{
-					byte xx=box_XL[i];
-					if(xx!=0)return(null);
+					if(box_XL[i]!=0)return(null);
 				}
 				box_length=swap(BitConverter.ToUInt32(box_XL,4));
 			}
-			string sttr=System.Text.Encoding.ASCII.GetString(box_type);
-			return(sttr);
+			return(System.Text.Encoding.ASCII.GetString(box_type));
 		}
 
 		// close
@@ -541,14 +539,7 @@ namespace JPEG2000Lib
 			if (b==0x1f && b2==0x8b)
 			{
 				GZipStream s2=new GZipStream(ms,CompressionMode.Decompress);
-				try
-				{
-					output_object=x.Deserialize(s2);
-				}
-				catch(Exception e)
-				{
-					throw;
-				}
+				output_object=x.Deserialize(s2);
 			}
 			else
 			{
@@ -740,10 +731,9 @@ namespace JPEG2000Lib
 					jp2_box_data jb=(jp2_box_data)box_dta[i];
 					if(string.Compare(jb.box_label,"sxml")==0)
 					{
-						JPEG2000_SEGY sk=new JPEG2000_SEGY();
 						// Reading leaves the stream just past this sxml box, so the following
 						// copy_box calls continue from the next box.
-						sk=(JPEG2000_SEGY)read_xml_box(sk.GetType(),"sxml",filestream);
+						JPEG2000_SEGY sk=(JPEG2000_SEGY)read_xml_box(typeof(JPEG2000_SEGY),"sxml",filestream);
 						write_compressed_xml_box(sk,"sxml",outj.filestream);
 
 					}
