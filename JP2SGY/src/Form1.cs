@@ -140,7 +140,7 @@ namespace JP2SGY
             trace = new SEGYTrace();
             // Needs s.FileHeader, so openSEGYFile must run first. The sample count comes from the
             // first trace.
-            trace.Intialize(s.FileHeader.isBigEndian(), s.FileHeader.dataSampleFormatCode, bt[0].number_of_samples_in_trace);
+            trace.Initialize(s.FileHeader.isBigEndian(), s.FileHeader.dataSampleFormatCode, bt[0].number_of_samples_in_trace);
 
             toolStripProgressBar1.Value = 0;
             try
@@ -319,7 +319,7 @@ namespace JP2SGY
             h.highCutSlopeDBOctave = Convert.ToInt16(b.highcut_slope);
             h.hourOfDay = b.hr;
             h.inLineNumber3D = Convert.ToUInt16(b.in_line_number);
-            h.instrumentEarlyOrIntialGainDB = Convert.ToInt16(b.instrument_initial_gain);
+            h.instrumentEarlyOrInitialGainDB = Convert.ToInt16(b.instrument_initial_gain);
             h.instrumentGainConstantDB = Convert.ToInt16(b.instrument_gain_constant);
             h.lagTimeAMsec = Convert.ToInt16(b.lag_time_A);
             h.lagTimeBMsec = Convert.ToInt16(b.lag_time_B);
@@ -330,7 +330,7 @@ namespace JP2SGY
             h.muteTimeStartTimeMsec = b.mute_start_time;
             h.notchFilterSlopeDBOctave = Convert.ToInt16(b.notch_filter_slope);
             h.notchFrequencyHz = b.notch_filter_freq;
-            h.numberOfHorizonatallySummedTracesYieldingThisTrace = Convert.ToUInt16(b.horizontally_summed_traces);
+            h.numberOfHorizontallySummedTracesYieldingThisTrace = Convert.ToUInt16(b.horizontally_summed_traces);
             h.numberOfSamplesInTrace = b.number_of_samples_in_trace;
             h.numberOfVerticallySummedTracesYieldingThisTrace = Convert.ToUInt16(b.vertically_summed_traces);
             h.originalFieldRecordNumber = b.orig_field_record;
@@ -343,7 +343,7 @@ namespace JP2SGY
             h.scalarUsedToScaleTraceHeaderMSecTimes = b.scalar_times;
             h.secondOfMinute = b.sec;
             h.shotpointNumber = Convert.ToUInt32(b.shotpoint_number);
-            h.souceStaticCorrectionMsec = b.tx_static_correction_;
+            h.sourceStaticCorrectionMsec = b.tx_static_correction_;
             h.sourceCoordinateX = b.tx_x;
             h.sourceCoordinateY = b.tx_y;
             h.sourceDepthBelowSurface = b.tx_depth_below_surface;
@@ -358,7 +358,7 @@ namespace JP2SGY
             h.sweepFrequencyAtEnd = b.sweep_freq_end;
             h.sweepFrequencyAtStart = b.sweep_freq_start;
             h.sweepLengthInMsec = b.sweep_length_msec;
-            h.sweepTaperLenghtAtEndMsec = b.sweep_taper_length_end;
+            h.sweepTaperLengthAtEndMsec = b.sweep_taper_length_end;
             h.sweepTaperLengthAtStartMsec = b.sweep_taper_length_start;
             h.sweepType = b.sweep_type;
             h.taperType = b.taper_type;
@@ -438,10 +438,10 @@ namespace JP2SGY
             fh.ensembleFold = binaryInfo.ensemble_fold;
             fh.fixedLengthTraceFlag = binaryInfo.fixed_length_trace_flag;
             fh.impulseSignalPolarity = binaryInfo.impulse_signal_polarity;
-            fh.jobIdentificationNumberz = Convert.ToUInt32(binaryInfo.job_identification_number);
+            fh.jobIdentificationNumber = Convert.ToUInt32(binaryInfo.job_identification_number);
             fh.lineNumber = Convert.ToUInt32(binaryInfo.line_number);
             fh.measurementSystem = binaryInfo.measurement_system;
-            fh.numberOfAuxilaryTracesPerEnsemble = Convert.ToUInt16(binaryInfo.number_of_auxiliary_traces_per_ensemble);
+            fh.numberOfAuxiliaryTracesPerEnsemble = Convert.ToUInt16(binaryInfo.number_of_auxiliary_traces_per_ensemble);
             fh.numberOfDataTracesPerEnsemble = Convert.ToUInt16(binaryInfo.number_of_data_traces_per_ensemble);
             fh.numberOfSamplesPerDataTrace = binaryInfo.number_of_samples_per_data_trace;
             fh.positionOfStartOfDataTraces = binaryInfo.number_of_samples_per_data_trace_for_original_field_recording;

@@ -17,11 +17,11 @@ namespace SEGYlib
         /// </summary>
         public bool isSEGYFileHeaderAscii;
 
-        public uint jobIdentificationNumberz;
+        public uint jobIdentificationNumber;
         public uint lineNumber;
         public uint reelNumber;
         public ushort numberOfDataTracesPerEnsemble;
-        public ushort numberOfAuxilaryTracesPerEnsemble;
+        public ushort numberOfAuxiliaryTracesPerEnsemble;
         public ushort sampleIntervalInMicroseconds;
         public ushort sampleIntervalInMicrosecondsInOriginalFieldRecording;
         public ushort numberOfSamplesPerDataTrace;
@@ -58,11 +58,11 @@ namespace SEGYlib
             FieldWriter w = new FieldWriter(3600, isBigEndian());
             byte[] text = ExtendedTextHeader[0];
             Array.Copy(text, w.Bytes, Math.Min(text.Length, 3200));
-            w.Put(3201, 4, jobIdentificationNumberz);
+            w.Put(3201, 4, jobIdentificationNumber);
             w.Put(3205, 4, lineNumber);
             w.Put(3209, 4, reelNumber);
             w.Put(3213, 2, numberOfDataTracesPerEnsemble);
-            w.Put(3215, 2, numberOfAuxilaryTracesPerEnsemble);
+            w.Put(3215, 2, numberOfAuxiliaryTracesPerEnsemble);
             w.Put(3217, 2, sampleIntervalInMicroseconds);
             w.Put(3219, 2, sampleIntervalInMicrosecondsInOriginalFieldRecording);
             w.Put(3221, 2, numberOfSamplesPerDataTrace);

@@ -4,7 +4,7 @@ namespace SEGYlib
 {
     /// <summary>
     /// One trace: its header and its samples, written in the sample format and byte order given
-    /// to Intialize.
+    /// to Initialize.
     /// </summary>
     public class SEGYTrace
     {
@@ -14,7 +14,7 @@ namespace SEGYlib
         public SEGYTraceHeader TraceHeader { get; set; }
         public double[] Data { get; set; }
 
-        public void Intialize(bool isBigEndian, int dataSampleFormatCode, int numberOfSamples)
+        public void Initialize(bool isBigEndian, int dataSampleFormatCode, int numberOfSamples)
         {
             this.bigEndian = isBigEndian;
             this.dataSampleFormatCode = dataSampleFormatCode;

@@ -12,8 +12,8 @@ namespace JP2SGY.Tests
     {
         // member:first byte:size, bytes counted from 1 as the SEG-Y standard counts them
         const string FileHeaderLayout =
-            "jobIdentificationNumberz:3201:4 lineNumber:3205:4 reelNumber:3209:4 " +
-            "numberOfDataTracesPerEnsemble:3213:2 numberOfAuxilaryTracesPerEnsemble:3215:2 " +
+            "jobIdentificationNumber:3201:4 lineNumber:3205:4 reelNumber:3209:4 " +
+            "numberOfDataTracesPerEnsemble:3213:2 numberOfAuxiliaryTracesPerEnsemble:3215:2 " +
             "sampleIntervalInMicroseconds:3217:2 " +
             "sampleIntervalInMicrosecondsInOriginalFieldRecording:3219:2 " +
             "numberOfSamplesPerDataTrace:3221:2 positionOfStartOfDataTraces:3223:2 " +
@@ -28,7 +28,7 @@ namespace JP2SGY.Tests
             "originalFieldRecordNumber:9:4 traceNumberWithinOriginalFieldRecord:13:4 " +
             "energySourcePointNumber:17:4 ensembleNumber:21:4 traceNumberWithinEnsemble:25:4 " +
             "traceIdentificationCode:29:2 numberOfVerticallySummedTracesYieldingThisTrace:31:2 " +
-            "numberOfHorizonatallySummedTracesYieldingThisTrace:33:2 dataUse:35:2 " +
+            "numberOfHorizontallySummedTracesYieldingThisTrace:33:2 dataUse:35:2 " +
             "distanceFromCenterOfSourcePointToCenterOfGroup:37:4 receiverGroupElevation:41:4 " +
             "surfaceElevationAtSource:45:4 sourceDepthBelowSurface:49:4 " +
             "datumElevationAtReceiverGroup:53:4 datumElevationAtSource:57:4 waterDepthAtSource:61:4 " +
@@ -36,13 +36,13 @@ namespace JP2SGY.Tests
             "scalarToBeAppliedToAllCoordinates:71:2 sourceCoordinateX:73:4 sourceCoordinateY:77:4 " +
             "groupCoordinateX:81:4 groupCoordinateY:85:4 coordinateUnits:89:2 weatheringVelocity:91:2 " +
             "subweatheringVelocity:93:2 upholeTimeAtSourceMsec:95:2 upholeTimeAtGroupMsec:97:2 " +
-            "souceStaticCorrectionMsec:99:2 groupStaticCorrectionMsec:101:2 totalStaticMsec:103:2 " +
+            "sourceStaticCorrectionMsec:99:2 groupStaticCorrectionMsec:101:2 totalStaticMsec:103:2 " +
             "lagTimeAMsec:105:2 lagTimeBMsec:107:2 delayRecordingTimeMsec:109:2 " +
             "muteTimeStartTimeMsec:111:2 muteTimeEndTimeMsec:113:2 numberOfSamplesInTrace:115:2 " +
             "sampleIntervalUsec:117:2 gainTypeOfFieldInstruments:119:2 instrumentGainConstantDB:121:2 " +
-            "instrumentEarlyOrIntialGainDB:123:2 correlated:125:2 sweepFrequencyAtStart:127:2 " +
+            "instrumentEarlyOrInitialGainDB:123:2 correlated:125:2 sweepFrequencyAtStart:127:2 " +
             "sweepFrequencyAtEnd:129:2 sweepLengthInMsec:131:2 sweepType:133:2 " +
-            "sweepTaperLengthAtStartMsec:135:2 sweepTaperLenghtAtEndMsec:137:2 taperType:139:2 " +
+            "sweepTaperLengthAtStartMsec:135:2 sweepTaperLengthAtEndMsec:137:2 taperType:139:2 " +
             "aliasFrequencyHz:141:2 aliasFilterSlopeDBOctave:143:2 notchFrequencyHz:145:2 " +
             "notchFilterSlopeDBOctave:147:2 lowCutFrequencyHz:149:2 highCutFrequencyHz:151:2 " +
             "lowCutSlopeDBOctave:153:2 highCutSlopeDBOctave:155:2 yearDataRecorded:157:2 " +
@@ -100,7 +100,7 @@ namespace JP2SGY.Tests
             fileHeader.ExtendedTextHeader[0] = Encoding.ASCII.GetBytes(text);
             long[] binary = Fill(fileHeader, FileHeaderLayout, 3600);
             SEGYTrace trace = new SEGYTrace();
-            trace.Intialize(fileHeader.isBigEndian(), 2, 2);
+            trace.Initialize(fileHeader.isBigEndian(), 2, 2);
             long[] traceHeader = Fill(trace.TraceHeader, TraceHeaderLayout, 240);
             trace.Data = new double[] { 1, -2 };
 
@@ -130,7 +130,7 @@ namespace JP2SGY.Tests
             SEGYFileHeader fileHeader = new SEGYFileHeader();
             fileHeader.ExtendedTextHeader[0] = new byte[3200];
             SEGYTrace trace = new SEGYTrace();
-            trace.Intialize(bigEndian, code, 1);
+            trace.Initialize(bigEndian, code, 1);
             trace.Data[0] = value;
 
             byte[] sgy = Write(fileHeader, trace);
