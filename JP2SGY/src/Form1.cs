@@ -102,11 +102,6 @@ namespace JP2SGY
 
             toolStripLabel1.Text = "Completed";
             Application.DoEvents();
-
-            // Every file reuses exp.rawl in its own folder, and the loop removes each copy once
-            // its traces are written.
-            if (File.Exists(raw))
-                File.Delete(raw);
         }
 
         private void transcribeTraces()
